@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 public class OnlyAndroid : MonoBehaviour {
-	private GameObject onlyAndroid ;
+	public GameObject onlyAndroid ;
 	public string NextScene;
 	public Sprite btnUp, btnDown;
 	private SpriteRenderer spRender;
