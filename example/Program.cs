@@ -10,7 +10,7 @@ using UnityEngine.UI;
 
 public static class Program {
 	public static void Main(string[] args) {
-		string data = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Quizy");
+		string data = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "Quizy");
 		start(args.Contains("--android"), data);
 		string line;
 		while (!Application.quitting && (line = Console.ReadLine()) != null)
@@ -68,12 +68,14 @@ public static class Program {
 				Console.WriteLine(w[1] + " takes no typing");
 				break;
 			}
-			// The keyboard stays up for a frame while typing, then the field is submitted.
+			// The keyboard stays up for a frame while typing, then the field is submitted and a frame runs.
 			TouchScreenKeyboard.visible = true;
-			field.text = line.Trim().Split(' ', 3)[2];
+			string[] typed = line.TrimStart().Split(' ', 3);
+			field.text = typed.Length > 2 ? typed[2] : "";
 			PlayerLoop.frame();
 			TouchScreenKeyboard.visible = false;
 			field.onEndEdit.Invoke(field.text);
+			PlayerLoop.frame();
 			break;
 		case "key":
 			Input.escape = true;

@@ -193,7 +193,9 @@ public static class Scenes {
 		KeyboardGambar keyboard = pic.AddComponent<KeyboardGambar>();
 		keyboard.smallPic = new Vector3(0.6f, 0.6f, 1);
 		keyboard.indicator = obj("Indicator", 1.5f, 0.5f).transform;
+		// The small picture of the help layout takes the player back, as the No button does.
 		keyboard.normalPic = obj("NormalPic", 2, 3, null, false).transform;
+		keyboard.normalPic.gameObject.AddComponent<HelpNo>().scriptKeyboardG = keyboard;
 		keyboard.helpSmall = obj("HelpSmall", 0, 0.5f, null, false).transform;
 		keyboard.helpBig = obj("HelpBig", 0, -3).transform;
 		keyboard.titleText = uiText("HelpTitle", 0, 0.3f, "", keyboard.helpSmall);

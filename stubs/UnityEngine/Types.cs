@@ -156,8 +156,8 @@ namespace UnityEngine {
 		public void Apply() { }
 
 		public byte[] EncodeToPNG() {
-			MemoryStream png = new MemoryStream(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 });
-			png.Position = 8;
+			MemoryStream png = new MemoryStream();
+			png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 });
 			byte[] header = new byte[13];
 			header[2] = (byte)(width >> 8); header[3] = (byte)width;
 			header[6] = (byte)(height >> 8); header[7] = (byte)height;
