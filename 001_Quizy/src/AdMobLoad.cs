@@ -19,7 +19,4 @@ public class AdMobLoad : MonoBehaviour {
 		interstitial.LoadAd (new AdRequest.Builder ().Build ());
 	}
 
-	void Update () {
-	
-	}
 }

@@ -15,7 +15,4 @@ public class AdMobileCoreLoad : MonoBehaviour {
 		mMobilecoreAndroid.LoadAdUnit ("ad_unit_interstitial", new string[] {"DEFAULT"});
 	}
 
-	void Update () {
-	
-	}
 }

@@ -13,9 +13,6 @@ public class AnswerCheck : MonoBehaviour {
 		answerField.onEndEdit.AddListener (checkAnswer);
 	}
 
-	void Update () {
-	
-	}
 
 	/// <summary>
 	/// Compares the answer, trimmed and ignoring case and extra spaces, with the correct answers,

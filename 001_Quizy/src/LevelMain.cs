@@ -23,6 +23,4 @@ public class LevelMain : MonoBehaviour {
 		}
 	}
 
-	void Update () {
-	}
 }

@@ -45,6 +45,4 @@ public class SoalMain : MonoBehaviour {
 		scriptScroll.setPage (pages.Count);
 	}
 
-	void Update () {
-	}
 }

@@ -7,13 +7,7 @@ public class SoalScene : MonoBehaviour {
 
 	SoalItem soalItem;
 
-	void Start () {
-	
-	}
 
-	void Update () {
-	
-	}
 
 	public void setCurrSoal( SoalItem soalItem){
 		this.soalItem = soalItem;

@@ -23,9 +23,6 @@ public class UnityIAPLoad : MonoBehaviour, IStoreListener {
 		}
 	}
 
-	void Update () {
-	
-	}
 
 	public void InitializePurchasing(){
 		ConfigurationBuilder builder = ConfigurationBuilder.Instance (StandardPurchasingModule.Instance ());
