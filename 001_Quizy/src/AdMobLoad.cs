@@ -18,5 +18,4 @@ public class AdMobLoad : MonoBehaviour {
 		interstitial = new InterstitialAd (interstitialID);
 		interstitial.LoadAd (new AdRequest.Builder ().Build ());
 	}
-
 }

@@ -14,5 +14,4 @@ public class AdMobileCoreLoad : MonoBehaviour {
 		mMobilecoreAndroid = new UnityAndroid.MobilecoreAndroid (DEV_HASH, 0, gameObject, new string[] {"ad_unit_interstitial"});
 		mMobilecoreAndroid.LoadAdUnit ("ad_unit_interstitial", new string[] {"DEFAULT"});
 	}
-
 }

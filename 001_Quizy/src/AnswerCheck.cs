@@ -13,7 +13,6 @@ public class AnswerCheck : MonoBehaviour {
 		answerField.onEndEdit.AddListener (checkAnswer);
 	}
 
-
 	/// <summary>
 	/// Compares the answer, trimmed and ignoring case and extra spaces, with the correct answers,
 	/// then with the almost answers.

@@ -13,7 +13,6 @@ public class ChangeSceneLevel : MonoBehaviour {
 		scriptScroll = transform.parent.GetComponent<ScrollDown>();
 	}
 
-
 	void OnMouseDown(){
 		// The press goes to the parent scroll so a drag can start on a tile.
 		scriptScroll.OnMouseDown();

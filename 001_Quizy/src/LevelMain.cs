@@ -22,5 +22,4 @@ public class LevelMain : MonoBehaviour {
 			posY = posY + yInc;
 		}
 	}
-
 }

@@ -65,7 +65,6 @@ public class SetUpGame : MonoBehaviour {
 		SaveLoadData.LoadData (listSoal);
 	}
 
-
 	/// <summary>
 	/// Link to the current question's picture, shared with the ask-for-help story.
 	/// </summary>

@@ -44,5 +44,4 @@ public class SoalMain : MonoBehaviour {
 		}
 		scriptScroll.setPage (pages.Count);
 	}
-
 }

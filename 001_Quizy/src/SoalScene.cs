@@ -7,8 +7,6 @@ public class SoalScene : MonoBehaviour {
 
 	SoalItem soalItem;
 
-
-
 	public void setCurrSoal( SoalItem soalItem){
 		this.soalItem = soalItem;
 		gameObject.GetComponent <SpriteRenderer>().sprite = Resources.Load <Sprite>("Art/" + SetUpGame.currKat.itemName + "/" + soalItem.itemPic);

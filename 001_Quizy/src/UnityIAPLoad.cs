@@ -23,7 +23,6 @@ public class UnityIAPLoad : MonoBehaviour, IStoreListener {
 		}
 	}
 
-
 	public void InitializePurchasing(){
 		ConfigurationBuilder builder = ConfigurationBuilder.Instance (StandardPurchasingModule.Instance ());
 		foreach (string idProduct in coinProducts.Keys) {
