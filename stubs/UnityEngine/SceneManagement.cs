@@ -58,9 +58,7 @@ namespace UnityEngine.SceneManagement {
 
 		/// <summary>Replaces the scene's objects with the named scene's at once.</summary>
 		public static void load(string name) {
-			foreach (GameObject g in PlayerLoop.objects)
-				g.destroyed = true;
-			PlayerLoop.objects.Clear();
+			PlayerLoop.unload();
 			loading.Clear();
 			active = name;
 			PlayerLoop.build(scenes[name]);

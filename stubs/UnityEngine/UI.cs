@@ -61,8 +61,7 @@ namespace UnityEngine.UI {
 			get { return m_Text; }
 			set {
 				m_Text = value ?? "";
-				if (gameObject != null)
-					SetVerticesDirty();
+				SetVerticesDirty();
 			}
 		}
 
