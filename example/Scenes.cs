@@ -43,9 +43,12 @@ public static class Scenes {
 
 	static void back(string next) { button<ChangeScene>("BtnBack", -2, 4.5f).NextScene = next; }
 
-	/// <summary>Token count, back key and banner, as every menu scene has them.</summary>
-	static void common() {
-		uiText("Coin", 2, 4.5f, "").gameObject.AddComponent<CoinText>();
+	/// <summary>Token count (a TextMesh in the scenes without UI), back key and banner, as every menu scene has them.</summary>
+	static void common(bool textMesh = false) {
+		if (textMesh)
+			label("Coin", 2, 4.5f, "").gameObject.AddComponent<CoinTextMesh>();
+		else
+			uiText("Coin", 2, 4.5f, "").gameObject.AddComponent<CoinText>();
 		obj("QuitApp", 0, 0).AddComponent<QuitApp>();
 	}
 
@@ -141,7 +144,7 @@ public static class Scenes {
 		SceneManager.register("Kategori", () => {
 			obj("Categories", 0, 0).AddComponent<KategoriMain>();
 			back("MainMenu");
-			common();
+			common(true);
 		});
 		SceneManager.register("DaftarLevel", () => {
 			GameObject category = obj("Category", 0, 4);
@@ -152,7 +155,7 @@ public static class Scenes {
 			levels.AddComponent<LevelMain>();
 			obj("Ads", 0, 0).AddComponent<InterstitialShow>();
 			back("Kategori");
-			common();
+			common(true);
 		});
 		SceneManager.register("DaftarSoal", () => {
 			Image badge = obj("CategoryBadge", -1, 4).AddComponent<Image>();
@@ -168,19 +171,19 @@ public static class Scenes {
 		SceneManager.register("Setting", () => {
 			button<ResetGame>("BtnReset", 0, 0);
 			back("MainMenu");
-			common();
+			common(true);
 		});
 		SceneManager.register("Credit", () => {
 			label("CreditText", 0, 0, "Quizy\nA picture quiz");
 			back("MainMenu");
-			common();
+			common(true);
 		});
 		SceneManager.register("HowToPlay", () => {
 			GameObject page = obj("HowPage", 0, 0);
-			page.AddComponent<SpriteRenderer>();
+			page.AddComponent<SpriteRenderer>().sprite = sprite("Art/howtoplay");
 			page.AddComponent<ScrollHow>();
 			back("MainMenu");
-			common();
+			common(true);
 		});
 		SceneManager.register("MobilecoreSample", () => obj("Sample", 0, 0).AddComponent<MobilecoreExample>());
 	}

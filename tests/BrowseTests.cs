@@ -12,6 +12,9 @@ public class BrowseTests : GameTest {
 		Assert.Equal("DaftarLevel", scene);
 		Assert.Equal("Indonesia", find<TextMesh>("CategoryName").text);
 		Assert.Equal("Art/Category-small/indonesia", sprite("Category"));
+		SetUpGame.UData.coin -= 10;
+		run("frames 1");
+		Assert.Equal((UserData.startCoin - 10).ToString(), find<TextMesh>("Coin").text);
 	}
 
 	[Fact]

@@ -53,6 +53,7 @@ public class ExtrasTests : GameTest {
 	[Fact]
 	public void howToPlayScrollsOnADragBetweenItsBounds() {
 		Assert.Contains("achievement " + SetUpGame.howPlay, run("tap BtnHow", "frames 5"));
+		Assert.Equal("Art/howtoplay", sprite("HowPage"));
 		Transform page = Program.find("HowPage").transform;
 		run("down HowPage", "mouse 240 440", "frames 1");
 		Assert.Equal(0.5f, page.position.y, 3);
