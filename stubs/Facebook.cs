@@ -1,5 +1,6 @@
 // Stand-in for the Facebook SDK (not its code): no sign-in service here, so a login succeeds
-// offline and a feed share completes and prints what was shared.
+// offline (unless a test itself sets cancelsForTest, the number of logins to cancel) and a feed
+// share completes and prints what was shared.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -26,8 +27,15 @@ namespace Facebook.Unity {
 
 	public static class FB {
 		public static bool IsLoggedIn { get; private set; }
+		public static int cancelsForTest;
 
 		public static void LogInWithReadPermissions(IEnumerable<string> permissions, FacebookDelegate<ILoginResult> callback) {
+			if (cancelsForTest > 0) {
+				cancelsForTest--;
+				Debug.Log("Facebook: login cancelled");
+				callback(new Result { Cancelled = true });
+				return;
+			}
 			IsLoggedIn = true;
 			Debug.Log("Facebook: logged in with " + string.Join(", ", permissions));
 			callback(new Result());

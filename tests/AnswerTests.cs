@@ -101,6 +101,15 @@ public class AnswerTests : GameTest {
 	}
 
 	[Fact]
+	public void aCancelledFacebookLoginIsNotAskedAgain() {
+		openSoal(0, 0, 0);
+		Facebook.Unity.FB.cancelsForTest = 1;
+		string fb = run("tap HelpFB", "send BtnYes UseHelp");
+		Assert.Contains("Facebook: login cancelled", fb);
+		Assert.DoesNotContain("Facebook: logged in", fb);
+	}
+
+	[Fact]
 	public void shareScreenshotWritesAPngAndOnAndroidOpensTheChooser() {
 		openSoal(0, 0, 0);
 		Assert.DoesNotContain("Android:", run("tap HelpShare", "send BtnYes UseHelp", "frames 1"));

@@ -8,6 +8,8 @@ public class BrowseTests : GameTest {
 	public void categoryTilesShowTheirArtAndATapOpensTheLevelList() {
 		run("tap BtnPlay", "frames 5");
 		Assert.Equal(new[] { "Art/animanga", "Art/indonesia", "Art/western" }, new[] { sprite("Kat(Clone)"), sprite("Kat(Clone)#2"), sprite("Kat(Clone)#3") });
+		// The three tiles stand side by side in the first row.
+		Assert.Equal(new Vector3(1.9f, 2.5f, 1).ToString(), Program.find("Kat(Clone)#3").transform.position.ToString());
 		run("tap Kat(Clone)#2", "frames 2");
 		Assert.Equal("DaftarLevel", scene);
 		Assert.Equal("Indonesia", find<TextMesh>("CategoryName").text);
@@ -67,6 +69,8 @@ public class BrowseTests : GameTest {
 
 	[Fact]
 	public void slowDragSnapsToTheNearestPage() {
+		// At 30 fps one frame's step is wider than the snap window.
+		Time.deltaTime = 1f / 30f;
 		openLevel(0, 1);
 		run("down Soal(Clone)", "mouse 200 400", "frames 10", "up Soal(Clone)", "frames 60");
 		Assert.Equal(0f, Program.find("Soals").transform.position.x, 3);

@@ -5,15 +5,15 @@ using UnityEngine;
 /// </summary>
 public class KategoriMain : MonoBehaviour {
 
-	float oriPosX;
+	float oriPosX = -1.9f;
 	float oriPosY = +2.5f;
-	float posX;
+	float posX = -1.9f;
 	float posY = +2.5f;
 	float posZ = 1.0f;
-	float posXmax;
+	float posXmax = +1.9f;
 	float posYmax;
 
-	float xInc;
+	float xInc = +1.9f;
 	float yInc = -1.9f;
 
 	void Start () {

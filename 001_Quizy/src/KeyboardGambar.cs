@@ -238,11 +238,11 @@ public class KeyboardGambar : MonoBehaviour {
 		}
 		else
 		{
-			// A login without an error but still not logged in asks again.
+			// A login without an error but still not logged in asks again, unless the user cancelled it.
 			if (Facebook.Unity.FB.IsLoggedIn){
 				FBAsk();
 			}
-				else 
+				else if (!result.Cancelled)
 				FBAskLogin();
 		}
 	}
@@ -269,6 +269,7 @@ public class KeyboardGambar : MonoBehaviour {
 		screenTexture.Apply();
 		
 		byte[] dataToSave = screenTexture.EncodeToPNG();
+		Destroy(screenTexture);
 		
 		// Named to the second, so two shares in the same second overwrite one file.
 		string destination = System.IO.Path.Combine(Application.persistentDataPath,
@@ -286,7 +287,7 @@ public class KeyboardGambar : MonoBehaviour {
 			
 			// add declared objects for sharing
 			intentObject.Call<AndroidJavaObject> ("putExtra", intentClass.GetStatic<string> ("EXTRA_STREAM"), uriObject);
-			intentObject.Call<AndroidJavaObject> ("setType", "image/jpeg");
+			intentObject.Call<AndroidJavaObject> ("setType", "image/png");
 			
 			// get current activity
 			AndroidJavaClass unity = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");

@@ -77,9 +77,9 @@ public class ScrollSoal : MonoBehaviour
         if (isRunning)
         {
             Vector3 position = transform.position;
-            // Moves at a fixed 10 units per second toward the target and snaps into place once it
-            // is within 0.1 units.
-            position.x += speed * Time.deltaTime * (currentPosition - position.x > 0 ? 1 : -1);
+            // Moves at a fixed 10 units per second toward the target without passing it and snaps
+            // into place once it is within 0.1 units.
+            position.x = Mathf.MoveTowards(position.x, currentPosition, speed * Time.deltaTime);
             if (Mathf.Abs(position.x - currentPosition) < 0.1f)
             {
                 position.x = currentPosition;
