@@ -170,9 +170,9 @@ public class ListSoal : MonoBehaviour {
 						//Only the first 200 characters are read so the
 						//entire html document need not be parsed
 						char[] cs = new char[200];
-						reader.Read(cs, 0, cs.Length);
-						foreach(char ch in cs){
-							html +=ch;
+						int read = reader.Read(cs, 0, cs.Length);
+						for (int i = 0; i < read; i++){
+							html +=cs[i];
 						}
 					}
 				}

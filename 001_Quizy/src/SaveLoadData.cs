@@ -17,7 +17,7 @@ public class SaveLoadData {
 	public static void SaveDataUser(){
 		try{
 			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-			FileStream file = File.Create(Application.persistentDataPath + "/QuizU.np");
+			using FileStream file = File.Create(Application.persistentDataPath + "/QuizU.np");
 			bf.Serialize(file, SetUpGame.UData);
 			file.Close ();
 		}catch(Exception){
@@ -28,7 +28,7 @@ public class SaveLoadData {
 	public static void SaveDataKat(){
 		try{
 			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-			FileStream file = File.Create(Application.persistentDataPath + "/QuizC.np");
+			using FileStream file = File.Create(Application.persistentDataPath + "/QuizC.np");
 			bf.Serialize(file, SetUpGame.KategoriItems);
 			file.Close ();
 		}catch(Exception){
@@ -46,7 +46,7 @@ public class SaveLoadData {
 	public static void LoadDataUser(){	
 		if (File.Exists(Application.persistentDataPath + "/QuizU.np")){
 			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-			FileStream file = File.Open(Application.persistentDataPath + "/QuizU.np", FileMode.Open);
+			using FileStream file = File.Open(Application.persistentDataPath + "/QuizU.np", FileMode.Open);
 			SetUpGame.UData = (UserData)bf.Deserialize(file);
 			file.Close();
 		}
@@ -55,7 +55,7 @@ public class SaveLoadData {
 	public static void LoadDataKat(){	
 		if (File.Exists(Application.persistentDataPath + "/QuizC.np")){
 			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-			FileStream file = File.Open(Application.persistentDataPath + "/QuizC.np", FileMode.Open);
+			using FileStream file = File.Open(Application.persistentDataPath + "/QuizC.np", FileMode.Open);
 			SetUpGame.KategoriItems = (List<KategoriItem>)bf.Deserialize(file);
 			file.Close();
 		}
