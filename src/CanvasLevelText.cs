@@ -6,12 +6,12 @@ using UnityEngine.UI;
 /// </summary>
 public class CanvasLevelText : MonoBehaviour {
 	
-	Text catText;
+	Text lvlText;
 	
 	void Start () {
-		catText = gameObject.GetComponent <Text>();
+		lvlText = gameObject.GetComponent <Text>();
 		// itemID counts from zero and is shown from one, so itemID 0 reads "1".
-		catText.text = (SetUpGame.currLvl.itemID + 1).ToString();
+		lvlText.text = (SetUpGame.currLvl.itemID + 1).ToString();
 	}
 
 	void Update () {

@@ -70,34 +70,34 @@ public class ListSoal : MonoBehaviour {
 	}
 
 	void ProcessQuizzes(XmlNodeList nodes){
-		KategoriItem aItem = new KategoriItem (0, string.Empty, string.Empty, string.Empty);
+		KategoriItem katItem = new KategoriItem (0, string.Empty, string.Empty, string.Empty);
 		LevelItem lvlItem = new LevelItem (0, string.Empty, 0, 0);
-		foreach (XmlNode node in nodes) {
-			if (node.Attributes.GetNamedItem ("id").Value != null) {
-				int idKat = Convert.ToInt16 (node.Attributes.GetNamedItem ("id").Value);
-				string nameKat = node.Attributes.GetNamedItem ("name").Value;
-				string picKat = node.Attributes.GetNamedItem ("pic").Value;
-				string descKat = node.Attributes.GetNamedItem ("desc").Value.Replace("\\n", "\n");
+		foreach (XmlNode katNode in nodes) {
+			if (katNode.Attributes.GetNamedItem ("id").Value != null) {
+				int idKat = Convert.ToInt16 (katNode.Attributes.GetNamedItem ("id").Value);
+				string nameKat = katNode.Attributes.GetNamedItem ("name").Value;
+				string picKat = katNode.Attributes.GetNamedItem ("pic").Value;
+				string descKat = katNode.Attributes.GetNamedItem ("desc").Value.Replace("\\n", "\n");
 				Debug.Log ("kategori " + nameKat);
-				aItem = new KategoriItem (idKat, nameKat, picKat, descKat);
-				KategoriItems.Add (aItem);
-				foreach (XmlNode node2 in node.SelectNodes("level")) {
-					if (node2.Attributes.GetNamedItem ("id").Value != null) {
-						int idLvl = Convert.ToInt16 (node2.Attributes.GetNamedItem ("id").Value);
-						string nameLvl = node2.Attributes.GetNamedItem ("name").Value;
-						int minLvl = Convert.ToInt16 (node2.Attributes.GetNamedItem ("min").Value);
+				katItem = new KategoriItem (idKat, nameKat, picKat, descKat);
+				KategoriItems.Add (katItem);
+				foreach (XmlNode lvlNode in katNode.SelectNodes("level")) {
+					if (lvlNode.Attributes.GetNamedItem ("id").Value != null) {
+						int idLvl = Convert.ToInt16 (lvlNode.Attributes.GetNamedItem ("id").Value);
+						string nameLvl = lvlNode.Attributes.GetNamedItem ("name").Value;
+						int minLvl = Convert.ToInt16 (lvlNode.Attributes.GetNamedItem ("min").Value);
 						Debug.Log ("level " + nameKat + nameLvl);
 						lvlItem = new LevelItem (idLvl, nameLvl, idKat, minLvl);
-						aItem.LevelItems.Add (lvlItem);
-						foreach (XmlNode node3 in node2.SelectNodes("soal")) {
-							if (node3.Attributes.GetNamedItem ("id").Value != null) {
-								int idSoal = Convert.ToInt16 (node3.Attributes.GetNamedItem ("id").Value);
-								string nameSoal = node3.Attributes.GetNamedItem ("name").Value.Replace("\\n", "\n");
-								string picSoal = node3.Attributes.GetNamedItem ("pic").Value;
-								string reveal = node3.Attributes.GetNamedItem ("reveal").Value.Replace("\\n", "\n");
-								string clue = node3.Attributes.GetNamedItem ("clue").Value.Replace("\\n", "\n");
-								string[] correct = node3.Attributes.GetNamedItem ("correct").Value.Split (';');
-								string[] almost = node3.Attributes.GetNamedItem ("almost").Value.Split (';');
+						katItem.LevelItems.Add (lvlItem);
+						foreach (XmlNode soalNode in lvlNode.SelectNodes("soal")) {
+							if (soalNode.Attributes.GetNamedItem ("id").Value != null) {
+								int idSoal = Convert.ToInt16 (soalNode.Attributes.GetNamedItem ("id").Value);
+								string nameSoal = soalNode.Attributes.GetNamedItem ("name").Value.Replace("\\n", "\n");
+								string picSoal = soalNode.Attributes.GetNamedItem ("pic").Value;
+								string reveal = soalNode.Attributes.GetNamedItem ("reveal").Value.Replace("\\n", "\n");
+								string clue = soalNode.Attributes.GetNamedItem ("clue").Value.Replace("\\n", "\n");
+								string[] correct = soalNode.Attributes.GetNamedItem ("correct").Value.Split (';');
+								string[] almost = soalNode.Attributes.GetNamedItem ("almost").Value.Split (';');
 								Debug.Log ("soal " + nameKat + nameLvl + nameSoal);
 								lvlItem.SoalItems.Add (new SoalItem (idSoal, nameSoal, picSoal, idKat, idLvl, correct, almost, reveal, clue)); 
 							}
