@@ -21,8 +21,8 @@ public class IndiPageOnOff : MonoBehaviour {
 		// Fetched again here because setOnOff can be called before Start.
 		spRender = gameObject.GetComponent<SpriteRenderer>();
 		// Sprites come from Resources/Icon.
-		Sprite On = Resources.Load<Sprite>("Icon/page-on");
-		Sprite Off = Resources.Load<Sprite>("Icon/page-off");
+		On = Resources.Load<Sprite>("Icon/page-on");
+		Off = Resources.Load<Sprite>("Icon/page-off");
 
 		if(!OnOff){
 			spRender.sprite = Off;

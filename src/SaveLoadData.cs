@@ -19,7 +19,6 @@ public class SaveLoadData {
 			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 			using FileStream file = File.Create(Application.persistentDataPath + "/QuizU.np");
 			bf.Serialize(file, SetUpGame.UData);
-			file.Close ();
 		}catch(Exception){
 			
 		}
@@ -30,7 +29,6 @@ public class SaveLoadData {
 			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 			using FileStream file = File.Create(Application.persistentDataPath + "/QuizC.np");
 			bf.Serialize(file, SetUpGame.KategoriItems);
-			file.Close ();
 		}catch(Exception){
 			
 		}
@@ -48,7 +46,6 @@ public class SaveLoadData {
 			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 			using FileStream file = File.Open(Application.persistentDataPath + "/QuizU.np", FileMode.Open);
 			SetUpGame.UData = (UserData)bf.Deserialize(file);
-			file.Close();
 		}
 	}
 
@@ -57,7 +54,6 @@ public class SaveLoadData {
 			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 			using FileStream file = File.Open(Application.persistentDataPath + "/QuizC.np", FileMode.Open);
 			SetUpGame.KategoriItems = (List<KategoriItem>)bf.Deserialize(file);
-			file.Close();
 		}
 	}
 
